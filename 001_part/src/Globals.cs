@@ -22,6 +22,10 @@ using UnityEngine;
 // Put all constants and enums here.
 public class Globals : MonoBehaviour 
 {
+	// Set to 1 while the mouse is over the drawing area.
+	public static int TouchInArea;
+	public static bool LevelCompleted;
+
 	/// <summary>
 	/// Runs once, before the first Globals instance is created or any static member is used.
 	/// </summary>
