@@ -65,6 +65,7 @@ namespace UnityEngine
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } }
+		internal bool live { get { return alive && gameObject.alive; } }
 
 		public T GetComponent<T>() where T : Component
 		{
@@ -75,7 +76,7 @@ namespace UnityEngine
 		internal void Send(string name, object value = null)
 		{
 			MethodInfo method = GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (method != null && alive && gameObject.alive)
+			if (method != null && live)
 				method.Invoke(this, method.GetParameters().Length == 0 ? null : new[] { value });
 		}
 	}
@@ -224,7 +225,7 @@ namespace UnityEngine
 
 		internal static void Step(MonoBehaviour owner, IEnumerator routine)
 		{
-			if (owner.gameObject.alive && routine.MoveNext())
+			if (owner.live && routine.MoveNext())
 				routines.Add((owner, routine));
 		}
 
