@@ -25,6 +25,15 @@ public class Tests
 		return new GameObject { tag = tag }.AddComponent<T>();
 	}
 
+	// Each field holds its own name, so a swap shows.
+	static SocialPlug MakeSocial()
+	{
+		SocialPlug social = Make<SocialPlug>();
+		foreach (string field in new[] { "AppName", "AndroidBundleID" })
+			typeof(SocialPlug).GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(social, field);
+		return social;
+	}
+
 	[Fact]
 	public void AreaCheckerShowsTheMouseOverTheArea()
 	{
@@ -112,14 +121,14 @@ public class Tests
 	[Fact]
 	public void ShareButtonStartsOneIntentAfterTheFrame()
 	{
-		SocialPlug social = Make<SocialPlug>();
+		SocialPlug social = MakeSocial();
 		social.ShareButton();
 		social.ShareButton();
 		Assert.Equal("", output.ToString());
 		Engine.Frame(0.25f);
 		Assert.Equal(new[] {
 			"android.content.Intent.setAction(ACTION_SEND)",
-			"android.content.Intent.putExtra(EXTRA_TEXT, You should try 'Physics Drop' on Google Play https://play.google.com/store/apps/details?id=com.example.physicsdrop)",
+			"android.content.Intent.putExtra(EXTRA_TEXT, You should try 'AppName' on Google Play https://play.google.com/store/apps/details?id=AndroidBundleID)",
 			"android.content.Intent.setType(image/jpeg)",
 			"currentActivity.startActivity(android.content.Intent)" }, output.ToString().Trim().Split('\n'));
 		social.ShareButton();
@@ -139,12 +148,12 @@ public class Tests
 	[Fact]
 	public void TweetAndRateOpenTheirUrls()
 	{
-		SocialPlug social = Make<SocialPlug>();
+		SocialPlug social = MakeSocial();
 		social.Sharetweet();
 		social.RateButton();
 		Assert.Equal(new[] {
-			"OpenURL http://twitter.com/intent/tweet?text=Come%20check%20out%20%27Physics%20Drop%27%20on%20Google%20Play%20https%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3Dcom.example.physicsdrop&url=%09&related=%09&lang=en",
-			"OpenURL market://details?id=com.example.physicsdrop" }, output.ToString().Trim().Split('\n'));
+			"OpenURL http://twitter.com/intent/tweet?text=Come%20check%20out%20%27AppName%27%20on%20Google%20Play%20https%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3DAndroidBundleID&url=%09&related=%09&lang=en",
+			"OpenURL market://details?id=AndroidBundleID" }, output.ToString().Trim().Split('\n'));
 	}
 
 	[Fact]
