@@ -129,7 +129,7 @@ public class Tests
 		Assert.Equal(new[] {
 			"android.content.Intent.setAction(ACTION_SEND)",
 			"android.content.Intent.putExtra(EXTRA_TEXT, You should try 'AppName' on Google Play https://play.google.com/store/apps/details?id=AndroidBundleID)",
-			"android.content.Intent.setType(image/jpeg)",
+			"android.content.Intent.setType(text/plain)",
 			"currentActivity.startActivity(android.content.Intent)" }, output.ToString().Trim().Split('\n'));
 		social.ShareButton();
 		Engine.Frame(0.25f);

@@ -35,7 +35,7 @@ public class SocialPlug : MonoBehaviour {
 				//Call putExtra to specify the type of data we want to share, in this case Text.
 				intentObject.Call<AndroidJavaObject> ("putExtra", intentClass.GetStatic<string> ("EXTRA_TEXT"), "You should try '"+ AppName +  "' on Google Play https://play.google.com/store/apps/details?id=" + AndroidBundleID);
 				//Call setType to set the type of the shared data
-				intentObject.Call<AndroidJavaObject> ("setType", "image/jpeg");
+				intentObject.Call<AndroidJavaObject> ("setType", "text/plain");
 				
 				//Create an Unity AndroidJavaClass for UnityPlayer so we can access our current activity from the Intent Plugin
 				AndroidJavaClass unity = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
